@@ -1,0 +1,5 @@
+namespace SelteMex {
+    interface IuserInIcentivizedCallback {
+        void incentivizeUsers();
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class nnnnn : MonoBehaviour {
+	void Start () {
+	}
+	
+	void Update () {
+	
+	}
+}
