@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// The vehicle's rotation component; Detection2 switches it off once the vehicle is parked.
+/// </summary>
+public class Rotation : MonoBehaviour {
+}
