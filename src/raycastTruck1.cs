@@ -93,8 +93,8 @@ public class raycastTruck1 : MonoBehaviour
 				hit.collider.gameObject.GetComponent<BoxCollider>().enabled=false;
 				counter = counter + 1;
 				Debug.Log("counter value"+counter);
-
-				
+				perc = Mathf.RoundToInt ((100*counter)/levelvalue);
+				tmprogress.text=perc + " %";
 			}
 			
 		}	

@@ -1,0 +1,34 @@
+using UnityEngine;
+using SelteMex;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization=true)]
+
+/// <summary>
+/// Clears what the stand-in engine and the scripts keep in static state, so each test starts as a
+/// fresh run of the game.
+/// </summary>
+public abstract class Play {
+	protected Play () {
+		PlayerPrefs.DeleteAll();
+		Time.timeScale=1f;
+		Application.platform=RuntimePlatform.LinuxPlayer;
+		MoPubAds.interstitials.Clear();
+		MelrovikAds.inits.Clear();
+		AndroidJavaObject.calls.Clear();
+		Gizmos.lines.Clear();
+		TimeController.levelCompl=false;
+		TimeController.isGamePaused=false;
+		GameDialogs.ads=false;
+	}
+	
+	protected static void Frames (int count) {
+		for(int i=0;i<count;i++)
+			Host.Frame();
+	}
+	
+	protected static void Click (GameObject button) {
+		Input.mousePosition=button.transform.position;
+		Input.mouseButtonDown=0;
+		Host.Frame();
+	}
+}
