@@ -13,9 +13,7 @@ public static class Example {
 		
 		LevelSelection menu=LevelSelectionScene();
 		Host.Frame();
-		Input.mousePosition=menu.levels[2].transform.position;
-		Input.mouseButtonDown=0;
-		Host.Frame();
+		Click(menu.levels[2]);
 		Debug.Log("loading shown: "+menu.loading.activeSelf+"; scene asked for: "+Application.loadedLevelName);
 		
 		// The build settings put level n at scene n+2.
@@ -33,8 +31,7 @@ public static class Example {
 		vehicle.gameObject.SendMessage("OnCollisionExit",cone);
 		
 		vehicle.gameObject.SendMessage("OnTriggerEnter",truck.parking.GetComponent<BoxCollider>());
-		for(int i=0;i<60;i++)
-			Host.Frame();
+		Frames(60);
 		
 		Debug.Log("Cash "+PlayerPrefs.GetInt("Cash")+", LevelOpen "+PlayerPrefs.GetInt("LevelOpen")+", lives left "+System.Array.FindAll(vehicle.jalnotraLife,l => l.activeSelf).Length);
 		Debug.Log("success "+dialogs.success.activeSelf+", failed "+dialogs.failed.activeSelf+", paused "+dialogs.paused.activeSelf);
@@ -152,6 +149,21 @@ public static class Example {
 				tile.GetComponent<BoxCollider>().size=new Vector3(1f,0.2f,1f);
 				tile.AddComponent<Renderer>();
 			}
+	}
+	
+	public static void Frames (int count) {
+		for(int i=0;i<count;i++)
+			Host.Frame();
+	}
+	
+	/// <summary>
+	/// Clicks the button in one frame; the main camera's x and y are 0, so the pointer stands at the
+	/// button's x and y.
+	/// </summary>
+	public static void Click (GameObject button) {
+		Input.mousePosition=button.transform.position;
+		Input.mouseButtonDown=0;
+		Host.Frame();
 	}
 	
 	/// <summary>

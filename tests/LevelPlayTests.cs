@@ -56,9 +56,9 @@ public class LevelPlayTests : Play {
 		PlayerPrefs.SetInt("Cash",250);
 		Host.Frame();
 		Enter(vehicle.GetComponent<raycastTruck>().parking);
-		Frames(45);
+		Example.Frames(45);
 		Assert.False(dialogs.success.activeSelf);
-		Frames(10);
+		Example.Frames(10);
 		Assert.True(dialogs.success.activeSelf && dialogs.allBG.activeSelf && TimeController.isGamePaused && MoPubAds.bannerShown && Time.timeScale==0f);
 		Assert.False(dialogs.gearpad.activeSelf || vehicle.gamecontrol.activeSelf);
 		Assert.Same(vehicle.completeSound,Assert.Single(vehicle.audio.played));
@@ -71,14 +71,14 @@ public class LevelPlayTests : Play {
 	public void SuccessPaysOncePerLoadAndLevelOpenOnlyRises () {
 		PlayerPrefs.SetInt("LevelOpen",8);
 		Enter(GameObject.Find("Parking5"));
-		Frames(60);
+		Example.Frames(60);
 		dialogs.Btn_Resume();
 		TimeController.levelCompl=true;
-		Frames(60);
+		Example.Frames(60);
 		Assert.True(dialogs.success.activeSelf && Time.timeScale==0f);
 		Assert.Equal(100,PlayerPrefs.GetInt("Cash"));
 		Example.LevelScene(5);
-		Frames(60);
+		Example.Frames(60);
 		Assert.Equal(200,PlayerPrefs.GetInt("Cash"));
 		Assert.Equal(8,PlayerPrefs.GetInt("LevelOpen"));
 	}
@@ -154,7 +154,7 @@ public class LevelPlayTests : Play {
 		Vector3[] views=new Vector3[9];
 		for(int i=0;i<9;i++) {
 			if(i>0) dialogs.Change_Camera_Angles();
-			Frames(150);
+			Example.Frames(150);
 			views[i]=Camera.main.transform.position-vehicle.transform.position;
 		}
 		Assert.True(views[1].x>5f && views[2].y>5f && views[3].x<-5f && views[4].z<-5f && views[5].z>5f && views[6].y<1f);

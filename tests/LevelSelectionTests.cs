@@ -24,9 +24,9 @@ public class LevelSelectionTests : Play {
 	[Fact]
 	public void ClickingAnOpenLevelLoadsItsScene () {
 		Open(3);
-		Click(menu.levels[3]);
+		Example.Click(menu.levels[3]);
 		Assert.True(Application.loadedLevelName==null && !menu.loading.activeSelf);
-		Click(menu.levels[2]);
+		Example.Click(menu.levels[2]);
 		Assert.True(Application.loadedLevelName=="Level3" && menu.loading.activeSelf);
 		Assert.Same(menu.bsound,Assert.Single(menu.audio.played));
 	}
@@ -37,7 +37,7 @@ public class LevelSelectionTests : Play {
 		Input.keyUp=KeyCode.Escape;
 		Host.Frame();
 		Assert.Equal(2,Application.loadedLevel);
-		Click(menu.backBtn);
+		Example.Click(menu.backBtn);
 		Assert.True(Application.loadedLevel==0 && Application.loadedLevelName==null);
 		Open(1);
 		Application.platform=RuntimePlatform.Android;
@@ -49,13 +49,13 @@ public class LevelSelectionTests : Play {
 	[Fact]
 	public void PageButtonsSwapThePages () {
 		Open(1);
-		Click(menu.rite);
+		Example.Click(menu.rite);
 		Assert.True(menu.secpart1.activeSelf && !menu.lev.activeSelf);
 		Assert.Single(menu.secpart1.animation.played);
 		menu.lev.SetActive(true);
-		Frames(60);
+		Example.Frames(60);
 		Assert.False(menu.lev.activeSelf);
-		Click(menu.left);
+		Example.Click(menu.left);
 		Assert.True(!menu.secpart1.activeSelf && menu.lev.activeSelf);
 		Assert.True(Application.loadedLevel==2 && Application.loadedLevelName==null);
 	}

@@ -20,15 +20,4 @@ public abstract class Play {
 		TimeController.isGamePaused=false;
 		GameDialogs.ads=false;
 	}
-	
-	protected static void Frames (int count) {
-		for(int i=0;i<count;i++)
-			Host.Frame();
-	}
-	
-	protected static void Click (GameObject button) {
-		Input.mousePosition=button.transform.position;
-		Input.mouseButtonDown=0;
-		Host.Frame();
-	}
 }

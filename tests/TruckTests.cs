@@ -22,7 +22,7 @@ public class TruckTests : Play {
 		raycastTruck truck=Example.LevelScene(5).GetComponent<raycastTruck>();
 		RaycastHit tile;
 		Physics.Raycast(new Vector3(-1f,1f,0f),Vector3.down,out tile,6f);
-		Frames(2);
+		Example.Frames(2);
 		Assert.Equal(new[] { "truckbackPartAnim", "truckBackPartAnim2" },truck.truckBack.animation.played);
 		Assert.Equal(new[] { "truckBodyAnim", "truckBodyAnim2" },truck.truckBody.animation.played);
 		Assert.Same(truck.trexdifuse1,tile.collider.gameObject.renderer.material.mainTexture);
