@@ -11,7 +11,7 @@ public class Mybutton : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-		mybutton=new Mybutton();
+		mybutton=this;
 	}
 	
 	/// <summary>
