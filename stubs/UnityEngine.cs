@@ -206,7 +206,6 @@ namespace UnityEngine {
 
 	public struct RaycastHit {
 		public Collider collider;
-		public Vector3 point;
 		public float distance;
 	}
 
@@ -225,7 +224,7 @@ namespace UnityEngine {
 				BoxCollider box=g.GetComponent<BoxCollider>();
 				float near;
 				if(g.activeSelf && box!=null && box.enabled && Enters(origin-g.transform.position,d,box.size*0.5f,out near) && near<=hitInfo.distance)
-					hitInfo=new RaycastHit { collider=box, distance=near, point=origin+d*near };
+					hitInfo=new RaycastHit { collider=box, distance=near };
 			}
 			return hitInfo.collider!=null;
 		}
