@@ -24,7 +24,6 @@ public class raycastTruck : MonoBehaviour
 	public static int counter=0;
 	public static int perc;
 	public TextMesh tmprogress;
-	int x;
 	void Start () 
 	{
 		counter = 0;
@@ -53,11 +52,11 @@ public class raycastTruck : MonoBehaviour
 	}
 	void Update()
 	{
-		Vector3 fffff = transform.TransformDirection (Vector3.down);
-		Debug.DrawRay (transform.position + new Vector3 (frontoffSets.x,frontoffSets.y ,frontoffSets.z),fffff, Color.red);
+		Vector3 down = transform.TransformDirection (Vector3.down);
+		Debug.DrawRay (transform.position + frontoffSets, down, Color.red);
 		
 		
-		if (Physics.Raycast (transform.position + new Vector3 (frontoffSets.x, frontoffSets.y, frontoffSets.z), fffff, out hit, 6)) {
+		if (Physics.Raycast (transform.position + frontoffSets, down, out hit, 6)) {
 						 
 			Debug.Log(hit.collider.name);
 			
@@ -82,8 +81,7 @@ public class raycastTruck : MonoBehaviour
 				hit.collider.gameObject.renderer.material.mainTexture=trexdifuse1;
 				hit.collider.gameObject.GetComponent<BoxCollider>().enabled=false;
 				counter = counter + 1;
-				x=counter;
-				perc = Mathf.RoundToInt ((100*x)/levelvalue);
+				perc = Mathf.RoundToInt ((100*counter)/levelvalue);
 				tmprogress.text=perc + " %";
 			
 				Debug.Log("counter value"+counter+"perc % value"+perc);
@@ -107,11 +105,10 @@ public class raycastTruck : MonoBehaviour
 		}
 
 
-		Vector3 fffff2 = transform.TransformDirection (Vector3.down);
-		Debug.DrawRay (transform.position + new Vector3 (frontoffSets2.x,frontoffSets2.y ,frontoffSets2.z),fffff2, Color.red);
+		Debug.DrawRay (transform.position + frontoffSets2, down, Color.red);
 		
 		
-		if (Physics.Raycast (transform.position + new Vector3 (frontoffSets2.x, frontoffSets2.y, frontoffSets2.z), fffff2, out hit, 6)) {		
+		if (Physics.Raycast (transform.position + frontoffSets2, down, out hit, 6)) {		
 
 			if(hit.collider.name=="polySurface17")
 			{
@@ -135,8 +132,7 @@ public class raycastTruck : MonoBehaviour
 				counter = counter + 1;
 				particalsL.SetActive(true);
 				particalsR.SetActive(true);
-				x=counter;
-				perc = Mathf.RoundToInt ((100*x)/levelvalue);
+				perc = Mathf.RoundToInt ((100*counter)/levelvalue);
 				tmprogress.text=perc + " %";
 
 				Debug.Log("counter value"+counter+"perc % value"+perc);

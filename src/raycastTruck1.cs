@@ -49,11 +49,11 @@ public class raycastTruck1 : MonoBehaviour
 	}
 	void Update()
 	{
-		Vector3 fffff = transform.TransformDirection (Vector3.down);
-		Debug.DrawRay (transform.position + new Vector3 (frontoffSets.x,frontoffSets.y ,frontoffSets.z),fffff, Color.red);
+		Vector3 down = transform.TransformDirection (Vector3.down);
+		Debug.DrawRay (transform.position + frontoffSets, down, Color.red);
 		
 		
-		if (Physics.Raycast (transform.position + new Vector3 (frontoffSets.x, frontoffSets.y, frontoffSets.z), fffff, out hit, 6)) {
+		if (Physics.Raycast (transform.position + frontoffSets, down, out hit, 6)) {
 			if(hit.collider.name == "pCube2")
 			{
 			hit.collider.gameObject.renderer.material.mainTexture=trexdifuse1;
@@ -65,11 +65,10 @@ public class raycastTruck1 : MonoBehaviour
 			}
 		}
 		
-		Vector3 fffff2 = transform.TransformDirection (Vector3.down);
-		Debug.DrawRay (transform.position + new Vector3 (frontoffSets2.x,frontoffSets2.y ,frontoffSets2.z),fffff2, Color.red);
+		Debug.DrawRay (transform.position + frontoffSets2, down, Color.red);
 		
 		
-		if (Physics.Raycast (transform.position + new Vector3 (frontoffSets2.x, frontoffSets2.y, frontoffSets2.z), fffff2, out hit, 6)) {
+		if (Physics.Raycast (transform.position + frontoffSets2, down, out hit, 6)) {
 			if(hit.collider.name == "pCube2")
 			{
 				hit.collider.gameObject.renderer.material.mainTexture=trexdifuse1;
@@ -82,11 +81,10 @@ public class raycastTruck1 : MonoBehaviour
 			
 		}	
 
-		Vector3 fffff3 = transform.TransformDirection (Vector3.down);
-		Debug.DrawRay (transform.position + new Vector3 (frontoffSets3.x,frontoffSets3.y ,frontoffSets3.z),fffff3, Color.red);
+		Debug.DrawRay (transform.position + frontoffSets3, down, Color.red);
 		
 		
-		if (Physics.Raycast (transform.position + new Vector3 (frontoffSets3.x, frontoffSets3.y, frontoffSets3.z), fffff3, out hit, 6)) {
+		if (Physics.Raycast (transform.position + frontoffSets3, down, out hit, 6)) {
 			if(hit.collider.name == "pCube2")
 			{
 				hit.collider.gameObject.renderer.material.mainTexture=trexdifuse1;
