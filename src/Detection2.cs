@@ -33,7 +33,7 @@ public class Detection2 : GSSNetworkHandlerDelegate {
 	
 	public Transform parkTwo2;
 	
-	int levels;
+	int level;
 	
 	bool charbost;
 	
@@ -68,13 +68,13 @@ public class Detection2 : GSSNetworkHandlerDelegate {
 	
 	public SmoothFollow sm;
 	
-	static bool val=false;
+	static bool cashPaid=false;
 		
-	bool p2;
-	bool p3;
-	bool p4;
+	bool parking3Done;
+	bool parking2Done;
+	bool parking4Done;
 	
-	bool p=false;
+	bool parkingDone=false;
 	
 	public GameObject gamecontrol;
 	public GameObject hukIcon;
@@ -85,33 +85,33 @@ public class Detection2 : GSSNetworkHandlerDelegate {
 	
 	void Start ()
 {
-		// val is static and outlives a scene reload, so it is reset here to let this load pay its
-		// cash reward.
-		val=false;
+		// cashPaid is static and outlives a scene reload, so it is reset here to let this load pay
+		// its cash reward.
+		cashPaid=false;
 		parked11=false;
 		charbost=false;
 		
 		
 		GameObject.FindWithTag ("pause").SetActive (true);
-		levels=Application.loadedLevel;
+		level=Application.loadedLevel;
 		cam=GameObject.FindWithTag("MainCamera").camera;
 		
-		b=false;
+		failAdShown=false;
 	}
 	
 	void Update ()
 	{
-		// While levelCompl stays true, enim is started again every frame; val below keeps the
-		// payout to one.
+		// While levelCompl stays true, LevelComplete is started again every frame; cashPaid below
+		// keeps the payout to one.
 		if(TimeController.levelCompl==true)
 		{
 			
-			StartCoroutine("enim");
+			StartCoroutine("LevelComplete");
 		}
 		
 		
-		Vector3 fwd=transform.TransformDirection(Vector3.up);
-		if(Physics.Raycast(transform.position, -fwd,out hit, 20))
+		Vector3 up=transform.TransformDirection(Vector3.up);
+		if(Physics.Raycast(transform.position, -up,out hit, 20))
 		{
 		}
 		
@@ -121,7 +121,7 @@ public class Detection2 : GSSNetworkHandlerDelegate {
 	{
 		
 		// Each bay has its own flag, so a repeated trigger on the same bay does nothing.
-		if(col.collider.name=="Parking" && p==false)
+		if(col.collider.name=="Parking" && parkingDone==false)
 		{
 			
 			col.collider.gameObject.SetActive(false);
@@ -141,11 +141,11 @@ public class Detection2 : GSSNetworkHandlerDelegate {
 			
 			gamecontrol.SetActive(false);
 			
-			p=true;
+			parkingDone=true;
 		}
 		
 		
-		if(col.collider.name=="Parking3" && p2==false)
+		if(col.collider.name=="Parking3" && parking3Done==false)
 		{
 			
 			transform.position=new Vector3 (parkingRef.transform.position.x,transform.position.y,parkingRef.transform.position.z);
@@ -164,26 +164,26 @@ public class Detection2 : GSSNetworkHandlerDelegate {
 			
 			gamecontrol.SetActive(false);
 			
-			p2=true;
+			parking3Done=true;
 		
 		}
 		
 		
-			if(col.collider.name=="Parking2" && p3==false)
+			if(col.collider.name=="Parking2" && parking2Done==false)
 			{
 				
 			transform.position=new Vector3 (parkingRef2.transform.position.x,transform.position.y,parkingRef2.transform.position.z);
 			rigidbody.isKinematic=true;
 			gamecontrol.SetActive(false);
 			
-				StartCoroutine("enim");
+				StartCoroutine("LevelComplete");
 				
-			p3=true;
+			parking2Done=true;
 		}
 		
 		
 		
-		if(col.collider.name=="Parking4" && p4==false)
+		if(col.collider.name=="Parking4" && parking4Done==false)
 		{
 			parking44.SetActive(true);
 			arrow3.SetActive(false);
@@ -197,7 +197,7 @@ public class Detection2 : GSSNetworkHandlerDelegate {
 			transform.position=new Vector3 (parkingRef4.transform.position.x,transform.position.y,parkingRef4.transform.position.z);
 			transform.rotation=parkingRef4.transform.rotation;
 			
-			p4=true;
+			parking4Done=true;
 		}
 		
 			
@@ -217,13 +217,13 @@ public class Detection2 : GSSNetworkHandlerDelegate {
 			
 				transform.rotation=parkingRef4.transform.rotation;
 			
-			StartCoroutine("enim");
+			StartCoroutine("LevelComplete");
 
 		}
 		
 	}
 	
-	IEnumerator enim()
+	IEnumerator LevelComplete()
 	{
 		// This wait runs on scaled time, so it must finish before timeScale is set to 0 below.
 		yield return new WaitForSeconds(1.0f);
@@ -240,17 +240,17 @@ public class Detection2 : GSSNetworkHandlerDelegate {
 		
 		Time.timeScale=0f;
 		
-		if(val==false)
+		if(cashPaid==false)
 		{
 		// Adds 100 to the stored total, for example 250 becomes 350.
 		PlayerPrefs.SetInt("Cash",PlayerPrefs.GetInt("Cash")+100);
 		tmCash.text=PlayerPrefs.GetInt("Cash").ToString();
-		val=true;
+		cashPaid=true;
 		}
 	}
 	
 	
-	bool b;
+	bool failAdShown;
 	
 	public AudioClip failSound;
 	
@@ -291,11 +291,11 @@ public class Detection2 : GSSNetworkHandlerDelegate {
 					audio.PlayOneShot(failSound);
 					
 					
-					// b keeps the failure interstitial to one request per scene load.
-					if(b==false)
+					// failAdShown keeps the failure interstitial to one request per scene load.
+					if(failAdShown==false)
 					{
 						MoPubAds.showAd(MoPubAds._interstitialOnGpEndId);
-						b=true;
+						failAdShown=true;
 					}
 				}
 					isCollided = true;
