@@ -83,9 +83,6 @@ public class GameDialogs : GSSNetworkHandlerDelegate {
 		{
 			PlayerPrefs.SetInt("LevelOpen",Application.loadedLevel-1);	
 		}
-		
-	
-		int val=(Application.loadedLevel-2)*1000;
 	}
 	
 	public void Dia_Failed()
@@ -103,12 +100,12 @@ public class GameDialogs : GSSNetworkHandlerDelegate {
 	/// true opens the pause dialog and hides the pads, false does the reverse. An interstitial is
 	/// requested either way.
 	/// </summary>
-	public void Dia_Paused(bool a)
+	public void Dia_Paused(bool show)
 	{
-		paused.SetActive(a);
-		allBG.SetActive(a);
-		DisableVehControls(!a);
-		if(a==true)
+		paused.SetActive(show);
+		allBG.SetActive(show);
+		DisableVehControls(!show);
+		if(show==true)
 		{
 			MoPubAds.showBanner();
 		}
@@ -141,11 +138,11 @@ public class GameDialogs : GSSNetworkHandlerDelegate {
 	/// <summary>
 	/// Pass false to hide the gear, brake and race pads.
 	/// </summary>
-	public void DisableVehControls(bool a)
+	public void DisableVehControls(bool show)
 	{
-		gearpad.SetActive(a);
-		breakpad.SetActive(a);
-		racepad.SetActive(a);
+		gearpad.SetActive(show);
+		breakpad.SetActive(show);
+		racepad.SetActive(show);
 	}
 	
 	public void Btn_Main()
