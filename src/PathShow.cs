@@ -14,10 +14,7 @@ public class PathShow : MonoBehaviour {
 			// Index 0 is this transform itself, so each line joins a child to the one before it.
 			if(i>1 && AllPaths[i]!=transform)
 			{
-				int id=i-1;
-			
-			
-			Gizmos.DrawLine(AllPaths[id].position, AllPaths[i].position);
+				Gizmos.DrawLine(AllPaths[i-1].position, AllPaths[i].position);
 			}
 		}
 		
